@@ -1,0 +1,67 @@
+using UnityEngine;
+
+public class TimeManager : MonoBehaviour
+{
+    float timeToSpawn = 120;
+    int maxSpawn = 10;
+    GameObject TimeBar;
+    float barTime;
+    public GameObject Zombie;
+    public GameObject[] SpawnPoints;
+
+    bool stopIns;
+
+    // Use this for initialization
+    void Start ()
+    {
+        TimeBar = GameObject.Find("TimeBar");
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        if(timeToSpawn >= 0)
+        {
+            
+            timeToSpawn -= Time.deltaTime;
+            // The countdown starts at 120 but is divided by 180, so the bar begins at about 0.67
+            // of full width.
+            barTime = timeToSpawn / (float)180;
+            TimeBar.transform.localScale = new Vector3(barTime, TimeBar.transform.localScale.y, TimeBar.transform.localScale.z);
+            
+
+        }
+
+        else if(!stopIns)
+        {
+            // The inclusive bound spawns maxSpawn + 1 zombies, which is 11 with maxSpawn 10, all
+            // in one frame.
+            for (int i = 0; i <= maxSpawn; i++)
+            {
+                SpawnZombies();
+
+                if (i >= maxSpawn)
+                {
+                    
+                    // stopIns stops the wave from repeating each frame until ResetSpawn clears it.
+                    stopIns = true;
+                    
+                }
+            }
+        }
+	}
+
+    public void ResetSpawn()
+    {
+        timeToSpawn = 120;
+        stopIns = false;
+    }
+
+    void SpawnZombies()
+    {
+        // The integer Range excludes 6, so points 0 to 5 are picked and SpawnPoints needs at least
+        // six entries.
+        int randomPoint = Random.Range(0, 6);
+        Instantiate(Zombie, SpawnPoints[randomPoint].transform.position, SpawnPoints[randomPoint].transform.rotation);
+    }
+}

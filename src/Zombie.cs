@@ -1,0 +1,100 @@
+using UnityEngine;
+
+public class Zombie : MonoBehaviour {
+    NavMeshAgent navMeshComponent;
+    Transform player;
+    Animation anim;
+    AudioSource vol;
+
+    // Use this for initialization
+    void Start ()
+    {
+        // An object tagged Player must exist when the zombie starts.
+        player = GameObject.FindGameObjectWithTag("Player").transform;
+        navMeshComponent = gameObject.GetComponent<NavMeshAgent>();
+        anim = GetComponent<Animation>();
+        vol = GetComponent<AudioSource>();
+    }
+
+    // Update is called once per frame
+    void Update ()
+    {
+        Transform target;
+        // With no player, the zombie targets its own position and stays put.
+        if (player) target = player;
+        else target = transform;
+        navMeshComponent.SetDestination(target.position);
+
+        float step = Vector3.Distance(transform.position, target.transform.position);
+
+        
+
+        // Audio is silent beyond 10 units and plays at 0.6 volume within that range.
+        if (step >= 10)
+        {
+            vol.volume = 0;
+        }
+        else
+        {
+            vol.mute = false;
+            vol.volume = 0.6f;
+        }
+
+
+
+        // Within 2 units the attack animation plays; otherwise walk plays.
+        if (step <= 2)
+        {
+            anim.Play("attack");
+        }
+        else
+        {
+            anim.Play("walk");
+        }
+        
+
+    }
+
+    void OnCollisionEnter(Collision col)
+    {
+        if(col.gameObject.tag == "Player")
+        {
+            col.gameObject.GetComponent<Health>().damagePlayer();
+        }
+    }
+
+    /// <summary>
+    /// Damage repeats on every physics step of contact, so staying in contact drains health
+    /// continuously.
+    /// </summary>
+    void OnCollisionStay(Collision col)
+    {
+        if (col.gameObject.tag == "Player")
+        {
+            col.gameObject.GetComponent<Health>().damagePlayer();
+        }
+    }
+
+    void OnCollisionExit(Collision col)
+    {
+        if (col.gameObject.tag == "Player")
+        {
+            // This clears the player's damage flag once contact ends.
+            col.gameObject.GetComponent<Health>().damage = false;
+        }
+    }
+
+    void DamageOponent()
+    {
+        
+    }
+
+    private void OnTriggerEnter(Collider col)
+    {
+        if(col.gameObject.tag == "Finish")
+        {
+            // A zombie that touches a Finish-tagged trigger is removed.
+            Destroy(gameObject);
+        }
+    }
+}
