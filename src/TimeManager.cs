@@ -24,9 +24,8 @@ public class TimeManager : MonoBehaviour
         {
             
             timeToSpawn -= Time.deltaTime;
-            // The countdown starts at 120 but is divided by 180, so the bar begins at about 0.67
-            // of full width.
-            barTime = timeToSpawn / (float)180;
+            // The countdown starts at 120 and is divided by 120, so the bar begins at full width.
+            barTime = timeToSpawn / (float)120;
             TimeBar.transform.localScale = new Vector3(barTime, TimeBar.transform.localScale.y, TimeBar.transform.localScale.z);
             
 
