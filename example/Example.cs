@@ -65,12 +65,14 @@ public class Example
 		zombie.AddComponent<AudioSource>();
 		TimeManager spawner = new GameObject("SpawnManager").AddComponent<TimeManager>();
 		spawner.Zombie = zombie;
+		// Each point is 20 units from the player's start.
+		int[] xs = { 20, -20, 0, 0, 12, -12 };
+		int[] zs = { 0, 0, 20, -20, 16, -16 };
 		spawner.SpawnPoints = new GameObject[6];
 		for (int i = 0; i < 6; i++)
 		{
-			// Each point is 20 units from the player's start.
 			spawner.SpawnPoints[i] = new GameObject("SpawnPoint");
-			spawner.SpawnPoints[i].transform.position = new Vector3(new[] { 20, -20, 0, 0, 12, -12 }[i], 0, new[] { 0, 0, 20, -20, 16, -16 }[i]);
+			spawner.SpawnPoints[i].transform.position = new Vector3(xs[i], 0, zs[i]);
 		}
 
 		GameObject finish = new GameObject("Finish");
