@@ -4,7 +4,7 @@ public class Zombie : MonoBehaviour {
     NavMeshAgent navMeshComponent;
     Transform player;
     Animation anim;
-    AudioSource vol;
+    AudioSource audioSource;
 
     // Use this for initialization
     void Start ()
@@ -13,7 +13,7 @@ public class Zombie : MonoBehaviour {
         player = GameObject.FindGameObjectWithTag("Player").transform;
         navMeshComponent = gameObject.GetComponent<NavMeshAgent>();
         anim = GetComponent<Animation>();
-        vol = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
     }
 
     // Update is called once per frame
@@ -25,25 +25,25 @@ public class Zombie : MonoBehaviour {
         else target = transform;
         navMeshComponent.SetDestination(target.position);
 
-        float step = Vector3.Distance(transform.position, target.transform.position);
+        float distance = Vector3.Distance(transform.position, target.position);
 
         
 
         // Audio is silent beyond 10 units and plays at 0.6 volume within that range.
-        if (step >= 10)
+        if (distance >= 10)
         {
-            vol.volume = 0;
+            audioSource.volume = 0;
         }
         else
         {
-            vol.mute = false;
-            vol.volume = 0.6f;
+            audioSource.mute = false;
+            audioSource.volume = 0.6f;
         }
 
 
 
         // Within 2 units the attack animation plays; otherwise walk plays.
-        if (step <= 2)
+        if (distance <= 2)
         {
             anim.Play("attack");
         }
