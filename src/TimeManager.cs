@@ -9,7 +9,7 @@ public class TimeManager : MonoBehaviour
     public GameObject Zombie;
     public GameObject[] SpawnPoints;
 
-    bool stopIns;
+    bool stopSpawning;
 
     // Use this for initialization
     void Start ()
@@ -25,25 +25,25 @@ public class TimeManager : MonoBehaviour
             
             timeToSpawn -= Time.deltaTime;
             // The countdown starts at 120 and is divided by 120, so the bar begins at full width.
-            barTime = timeToSpawn / (float)120;
+            barTime = timeToSpawn / 120;
             TimeBar.transform.localScale = new Vector3(barTime, TimeBar.transform.localScale.y, TimeBar.transform.localScale.z);
             
 
         }
 
-        else if(!stopIns)
+        else if(!stopSpawning)
         {
             // The inclusive bound spawns maxSpawn + 1 zombies, which is 11 with maxSpawn 10, all
             // in one frame.
             for (int i = 0; i <= maxSpawn; i++)
             {
-                SpawnZombies();
+                SpawnZombie();
 
                 if (i >= maxSpawn)
                 {
                     
-                    // stopIns stops the wave from repeating each frame until ResetSpawn clears it.
-                    stopIns = true;
+                    // stopSpawning stops the wave from repeating each frame until ResetSpawn clears it.
+                    stopSpawning = true;
                     
                 }
             }
@@ -53,10 +53,10 @@ public class TimeManager : MonoBehaviour
     public void ResetSpawn()
     {
         timeToSpawn = 120;
-        stopIns = false;
+        stopSpawning = false;
     }
 
-    void SpawnZombies()
+    void SpawnZombie()
     {
         // The integer Range excludes 6, so points 0 to 5 are picked and SpawnPoints needs at least
         // six entries.
