@@ -40,7 +40,7 @@ public class LoadingScreen : MonoBehaviour
             loadingText.text = "Loading Game Progress " + progress + "%...";
 
             // This is used directly as the bar's x-scale, so a full-width bar means progress 1.
-            float progressScale = async.progress * 1f;
+            float progressScale = async.progress;
             print(progressScale);
             progressBar.transform.localScale = new Vector3(progressScale, progressBar.transform.localScale.y, progressBar.transform.localScale.z);
             yield return null;
