@@ -16,7 +16,7 @@ public class GameManager : MonoBehaviour {
         Instantiate(PlayGround,new Vector3(-32.68618f,0.3563528f,-15.86382f), transform.rotation);
         Player = GameObject.Find("Player");
         // This position is captured once at start, and every restart returns the player here.
-        startPosition = Player.GetComponent<Transform>().transform.position;
+        startPosition = Player.transform.position;
 	}
 	
     public void StartGame()
