@@ -53,10 +53,10 @@ public class Health : MonoBehaviour
         damage = false;
     }
 
-    private void ShowController(bool go)
+    private void ShowController(bool show)
     {
-        GameObject.Find("Controller").GetComponent<Canvas>().enabled = go;
-        GameObject.Find("Bar").GetComponent<Canvas>().enabled = go;
+        GameObject.Find("Controller").GetComponent<Canvas>().enabled = show;
+        GameObject.Find("Bar").GetComponent<Canvas>().enabled = show;
     }
     private void ShowGameOverCanvas(bool show)
     {
